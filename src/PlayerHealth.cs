@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class PlayerHealth : HealthBase
+{
+    public GameObject scoreSystem;
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    /// <summary>
+    /// Each hit that leaves health at or below zero adds one to deathScore; the player is destroyed
+    /// only if enemy is set.
+    /// </summary>
+    public override void Death()
+    {
+        scoreSystem.GetComponent<Score>().deathScore += 1;
+    }
+}
