@@ -20,6 +20,6 @@ public class PlayerHealth : HealthBase
     /// </summary>
     public override void Death()
     {
-        scoreSystem.GetComponent<Score>().deathScore += 1;
+        scoreSystem.GetComponent<Realscoringm>().deathScore += 1;
     }
 }

@@ -8,6 +8,7 @@ public class Realscoringm : MonoBehaviour {
 	/// </summary>
 	public static Realscoringm scoreSystem;
 	public float score;
+	public int deathScore;
 	public UnityEngine.UI.Text scoreText;
 	public GameObject youreWinner;
 	public GameObject Ainsley;

@@ -11,7 +11,7 @@ public class open : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Checked every frame, so once score reaches 3 the open trigger is set again each frame.
-		if (score.GetComponent<Score>().score >= 3) {
+		if (score.GetComponent<Realscoringm>().score >= 3) {
 			door.SetTrigger("open");
 	    }
 	}

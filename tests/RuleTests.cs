@@ -1,0 +1,66 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The rules that the jobs rest on.</summary>
+public class RuleTests : Level
+{
+    [Theory]
+    [InlineData(4, 0, BaseUnit.UnitFaction.PlayerFaction, 8, BaseUnit.AgroLevel.Predator)] // to the side
+    [InlineData(0, 3, BaseUnit.UnitFaction.EnemyFaction, 8, BaseUnit.AgroLevel.Predator)] // another faction
+    [InlineData(0, 3, BaseUnit.UnitFaction.PlayerFaction, 9, BaseUnit.AgroLevel.Predator)] // not on enemyLayers
+    [InlineData(0, 8, BaseUnit.UnitFaction.PlayerFaction, 8, BaseUnit.AgroLevel.Predator)] // beyond sightDistance
+    [InlineData(0, 3, BaseUnit.UnitFaction.PlayerFaction, 8, BaseUnit.AgroLevel.Docile)]
+    [InlineData(0, 3, BaseUnit.UnitFaction.PlayerFaction, 8, BaseUnit.AgroLevel.Wimp)]
+    public void CubeManStartsNothing(float x, float z, BaseUnit.UnitFaction faction, int layer, BaseUnit.AgroLevel agro)
+    {
+        CubeMan cube = Hunter();
+        cube.agroLevel = agro;
+        Unit(x, z, faction, layer);
+        Run(1);
+        Assert.Equal(CubeMan.enemyStates.patrol, cube.state);
+        Assert.False(cube.enemyInRange);
+        Assert.Equal(Vector3.zero, cube.transform.position);
+    }
+
+    [Fact]
+    public void CubeManLosingSightPatrolsAgain()
+    {
+        CubeMan cube = Hunter();
+        BaseUnit player = Unit(0, 3);
+        Engine.Step(0.1f);
+        Assert.Equal(CubeMan.enemyStates.attack, cube.state);
+        player.transform.position = new Vector3(0, 0, -40);
+        Engine.Step(0.1f);
+        Assert.Equal(CubeMan.enemyStates.patrol, cube.state);
+    }
+
+    [Fact]
+    public void NoiseInTheAirSendsNone()
+    {
+        Box(0, -0.5f, 0).GetComponent<BoxCollider>().size = new Vector3(10, 1, 10);
+        SoundAlert noise = Box(0, 3, 0).AddComponent<SoundAlert>();
+        noise.soundRadius = 10;
+        CubeMan cube = Hunter();
+        cube.transform.position = new Vector3(3, 0.5f, 0);
+        cube.gameObject.AddComponent<EnemyListener>();
+        Run(1);
+        Assert.False(noise.grounded);
+        Assert.Equal(new Vector3(3, 0.5f, 0), cube.transform.position);
+    }
+
+    [Fact]
+    public void ListenerWithoutUnitLogsError()
+    {
+        StringWriter errors = new StringWriter();
+        TextWriter before = System.Console.Error;
+        System.Console.SetError(errors);
+        try
+        {
+            new GameObject().AddComponent<EnemyListener>();
+            Engine.Step(0.1f);
+        }
+        finally { System.Console.SetError(before); }
+        Assert.Contains("Could not find actor logic!", errors.ToString());
+    }
+}
