@@ -71,6 +71,8 @@ public class CubeMan : GroundUnit
             default:
                 break;
         }
+        agent.speed = maxSpeed;
+        agent.acceleration = acceleration;
     }
 
     public override void TriggerAttack(GameObject objectToAttack)

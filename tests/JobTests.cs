@@ -162,6 +162,24 @@ public class JobTests : Level
     }
 
     [Fact]
+    public void CubeManTakesAttackSpeedWhenItAttacks()
+    {
+        CubeMan cube = Hunter();
+        cube.patrolSpeed = 1;
+        cube.attackSpeed = 4;
+        cube.patrolPoints = new[] { Point(-10, 0, 0), Point(10, 0, 0) };
+        BaseUnit player = Unit(0, 30);
+        Run(1);
+        Assert.Equal(1, cube.agent.speed);
+        player.transform.position = cube.transform.position + new Vector3(0, 0, 4);
+        Engine.Step(0.1f);
+        Vector3 before = cube.transform.position;
+        Engine.Step(0.1f);
+        Assert.Equal(4, cube.agent.speed);
+        Assert.Equal(0.4f, Vector3.Distance(before, cube.transform.position), 3);
+    }
+
+    [Fact]
     public void StrikeHurtsHealthAheadButNotItsOwnTag()
     {
         CubeMan cube = Hunter();
