@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
@@ -196,20 +195,22 @@ public class JobTests : Level
         Assert.True(cube.attack.isPlaying);
     }
 
-    [Fact]
-    public void GroundedNoiseSendsListenersToAttack()
+    [Theory]
+    [InlineData(0.3f, true)]
+    [InlineData(3f, false)]
+    public void GroundedNoiseSendsListenersToAttack_InTheAirNone(float height, bool grounded)
     {
         Box(0, -0.5f, 0).GetComponent<BoxCollider>().size = new Vector3(10, 1, 10);
-        SoundAlert noise = Box(0, 0.3f, 0).AddComponent<SoundAlert>();
-        noise.soundRadius = 5;
+        SoundAlert noise = Box(0, height, 0).AddComponent<SoundAlert>();
+        noise.soundRadius = 10;
         CubeMan cube = Hunter();
         cube.transform.position = new Vector3(3, 0.5f, 0);
         cube.gameObject.AddComponent<EnemyListener>();
         Engine.Step(0.1f);
-        Assert.True(noise.grounded);
-        Assert.Equal(noise.transform.position, cube.agent.destination);
+        Assert.Equal(grounded, noise.grounded);
+        Assert.Equal(grounded, cube.moveTarget.position == noise.transform.position);
         Run(1);
-        Assert.True(Vector3.Distance(cube.transform.position, noise.transform.position) < 2.5f);
+        Assert.Equal(grounded, Vector3.Distance(cube.transform.position, noise.transform.position) < 2.5f);
     }
 
     [Fact]

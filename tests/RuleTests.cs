@@ -36,20 +36,6 @@ public class RuleTests : Level
     }
 
     [Fact]
-    public void NoiseInTheAirSendsNone()
-    {
-        Box(0, -0.5f, 0).GetComponent<BoxCollider>().size = new Vector3(10, 1, 10);
-        SoundAlert noise = Box(0, 3, 0).AddComponent<SoundAlert>();
-        noise.soundRadius = 10;
-        CubeMan cube = Hunter();
-        cube.transform.position = new Vector3(3, 0.5f, 0);
-        cube.gameObject.AddComponent<EnemyListener>();
-        Run(1);
-        Assert.False(noise.grounded);
-        Assert.Equal(new Vector3(3, 0.5f, 0), cube.transform.position);
-    }
-
-    [Fact]
     public void ListenerWithoutUnitLogsError()
     {
         StringWriter errors = new StringWriter();

@@ -99,7 +99,7 @@ namespace UnityEngine
 
         static IEnumerable<BoxCollider> Boxes()
         {
-            return Engine.scene.Where(g => g.activeSelf && !g.destroyed).SelectMany(g => g.components.OfType<BoxCollider>());
+            return Engine.scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<BoxCollider>());
         }
 
         static bool Overlap(BoxCollider a, BoxCollider b)
