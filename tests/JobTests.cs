@@ -139,6 +139,9 @@ public class JobTests : Level
         Assert.False(cube.anim.GetBool("Attack"));
         Run(2);
         Assert.True(cube.anim.GetBool("Attack"));
+        player.transform.position = new Vector3(0, 0, -40);
+        Engine.Step(0.1f);
+        Assert.Equal(CubeMan.enemyStates.patrol, cube.state);
     }
 
     [Fact]

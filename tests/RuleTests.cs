@@ -24,18 +24,6 @@ public class RuleTests : Level
     }
 
     [Fact]
-    public void CubeManLosingSightPatrolsAgain()
-    {
-        CubeMan cube = Hunter();
-        BaseUnit player = Unit(0, 3);
-        Engine.Step(0.1f);
-        Assert.Equal(CubeMan.enemyStates.attack, cube.state);
-        player.transform.position = new Vector3(0, 0, -40);
-        Engine.Step(0.1f);
-        Assert.Equal(CubeMan.enemyStates.patrol, cube.state);
-    }
-
-    [Fact]
     public void ListenerWithoutUnitLogsError()
     {
         StringWriter errors = new StringWriter();
