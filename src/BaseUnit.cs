@@ -50,4 +50,13 @@ public class BaseUnit : MonoBehaviour
         //Move action:
         moveTarget.position = transform.position;
     }
+
+    void OnDestroy()
+    {
+        // The move target is a separate scene object, so it goes with the unit.
+        if (moveTarget != null)
+        {
+            Destroy(moveTarget.gameObject);
+        }
+    }
 }

@@ -103,8 +103,8 @@ public class CubeMan : GroundUnit
     {
         if (!enemyInRange)
         {
-          // Assigned directly, bypassing SetState, so maxSpeed keeps its attack value.
-          state  = enemyStates.patrol;
+          // Through SetState, so the agent takes the patrol speed again.
+          SetState(enemyStates.patrol);
         }
         // moveTarget holds the last navigation target, not the live enemy position; velocity is
         // halved every frame inside strikeDistance.
@@ -134,8 +134,8 @@ public class CubeMan : GroundUnit
                 break;
             case enemyStates.aware:
                 AwareUpdate();
-                // Called every frame while aware, so the clip is restarted each frame.
-                alerted.Play();
+                // Started only when not playing, so the clip plays through while aware.
+                if (!alerted.isPlaying) alerted.Play();
                 break;
             case enemyStates.attack:
                 AttackUpdate();

@@ -11,10 +11,10 @@ public class HealthBase : MonoBehaviour
     /// </summary>
     public void TakeDamage(float damageAmount)
     {
-        // Not clamped; health can go negative, and every hit at or below zero runs the death path
-        // again.
+        // Not clamped; health can go negative, and only the hit that takes it to zero or below runs
+        // the death path.
         currentHealth -= damageAmount;
-        if (currentHealth <= 0)
+        if (currentHealth <= 0 && currentHealth + damageAmount > 0)
         {
             if (enemy == true)
             {

@@ -54,6 +54,8 @@ public class Patrol : MonoBehaviour {
 		
 		} else {
 		
+		// Back on the current point's leg once the chase is over.
+		agent.destination = points [destPoint].position;
 		// A point counts as reached within 0.5 units; the sound stops when the next leg starts.
 		if (Vector3.Distance (transform.position, points [destPoint].position) < 0.5f) {
 				Debug.Log (agent.remainingDistance);
@@ -70,10 +72,10 @@ public class Patrol : MonoBehaviour {
 	void Chase() {
 		if(target != null) {
 			Vector3 targetDir = target.position - transform.position;
-			targetDir.z = 0.0f;
+			targetDir.y = 0.0f;
 			if(targetDir != Vector3.zero) {
 				transform.rotation = Quaternion.Slerp(transform.rotation,
-				                                     Quaternion.FromToRotation(Vector3.right, targetDir),
+				                                     Quaternion.LookRotation(targetDir),
 				                                     rotationSpeed*Time.deltaTime);
 			}
 			

@@ -15,7 +15,7 @@ public class PlayerHealth : HealthBase
 
     }
     /// <summary>
-    /// Each hit that leaves health at or below zero adds one to deathScore; the player is destroyed
+    /// The hit that takes health to zero or below adds one to deathScore; the player is destroyed
     /// only if enemy is set.
     /// </summary>
     public override void Death()

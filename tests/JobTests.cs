@@ -164,7 +164,7 @@ public class JobTests : Level
     }
 
     [Fact]
-    public void CubeManTakesAttackSpeedWhenItAttacks()
+    public void CubeManTakesAttackSpeedWhenItAttacks_PatrolSpeedAfter()
     {
         CubeMan cube = Hunter();
         cube.patrolSpeed = 1;
@@ -179,6 +179,9 @@ public class JobTests : Level
         Engine.Step(0.1f);
         Assert.Equal(4, cube.agent.speed);
         Assert.Equal(0.4f, Vector3.Distance(before, cube.transform.position), 3);
+        player.transform.position = new Vector3(0, 0, -40);
+        Engine.Step(0.1f);
+        Assert.Equal(1, cube.agent.speed);
     }
 
     [Fact]
@@ -239,6 +242,16 @@ public class JobTests : Level
         }
         Assert.Equal(new[] { 1, 2, 0, 1 }, visits.Take(4));
         Assert.False(sound.isPlaying);
+
+        // It turns on the ground to face what it chases, and once that is out of sight goes back to
+        // its points.
+        patrol.rotationSpeed = 100;
+        patrol.target.position = guard.transform.position + new Vector3(-20, 0, 20);
+        Engine.Step(0.1f);
+        Assert.True(Vector3.Angle(guard.transform.forward, new Vector3(-1, 0, 1)) < 1);
+        patrol.target.position = new Vector3(0, 0, -50);
+        Engine.Step(0.1f);
+        Assert.Equal(patrol.points[patrol.destPoint].position, guard.GetComponent<NavMeshAgent>().destination);
 
         Touch(Box(50, 0, 0, "Player"), guard);
         Assert.Equal(1, Application.loadedLevel);

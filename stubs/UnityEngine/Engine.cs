@@ -31,6 +31,10 @@ namespace UnityEngine
             {
                 if (behaviour.gameObject.activeSelf) behaviour.Call("Update", null);
             }
+            foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.gameObject.destroyed))
+            {
+                behaviour.Call("OnDestroy", null);
+            }
             scene.RemoveAll(g => g.destroyed);
         }
 

@@ -75,6 +75,15 @@ namespace UnityEngine
             return Normalize(new Quaternion(cross.x, cross.y, cross.z, 1 + dot));
         }
 
+        /// <summary>The rotation that looks along forward: turned about y, then tipped about x, so its
+        /// up stays on the upper side.</summary>
+        public static Quaternion LookRotation(Vector3 forward)
+        {
+            Vector3 f = forward.normalized;
+            double yaw = Math.Atan2(f.x, f.z) / 2, pitch = Math.Asin(-f.y) / 2;
+            return new Quaternion((float)(Math.Cos(yaw) * Math.Sin(pitch)), (float)(Math.Sin(yaw) * Math.Cos(pitch)), (float)(-Math.Sin(yaw) * Math.Sin(pitch)), (float)(Math.Cos(yaw) * Math.Cos(pitch)));
+        }
+
         /// <summary>Spherical interpolation from a to b, t clamped to 0..1.</summary>
         public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
         {
