@@ -30,13 +30,13 @@ public class GroundUnit : BaseUnit
         if (agroLevel != AgroLevel.Docile && agroLevel != AgroLevel.Wimp)
         {
             // Only colliders on enemyLayers within sightDistance are checked.
-            Collider[] hitColliders = Physics.OverlapSphere(transform.position, sightDistance, (int)enemyLayers);
+            Collider[] hitColliders = Physics.OverlapSphere(transform.position, sightDistance, enemyLayers);
             for (int i = 0; i < hitColliders.Length; i++)
             {
                 // A unit direction vector, not angles, though passed to CanSeeAngle as one.
-                Vector3 enemyAngles =  (hitColliders[i].transform.position - transform.position).normalized;
-                Vector3 ourAngles = transform.forward;
-                if (CanSeeAngle(enemyAngles, ourAngles, 2f))
+                Vector3 enemyDirection =  (hitColliders[i].transform.position - transform.position).normalized;
+                Vector3 ourDirection = transform.forward;
+                if (CanSeeAngle(enemyDirection, ourDirection, 2f))
                 {
                    BaseUnit bu =  hitColliders[i].gameObject.GetComponent<BaseUnit>();
                 {
@@ -44,10 +44,10 @@ public class GroundUnit : BaseUnit
                     {
                         // This is the seen unit's faction, matched against this unit's
                         // enemyFactions.
-                        BaseUnit.UnitFaction ourFaction = bu.faction;                     
+                        BaseUnit.UnitFaction seenFaction = bu.faction;                     
                         foreach (BaseUnit.UnitFaction enemFaction in enemyFactions)
                         {
-                            if (enemFaction == ourFaction)
+                            if (enemFaction == seenFaction)
                             {
                                 SetNavigationTarget(bu.transform.position);
                                     TriggerAttack(bu.gameObject);
