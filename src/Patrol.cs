@@ -16,7 +16,6 @@ public class Patrol : MonoBehaviour {
 	public float distance;
     // Use this for initialization
     void Start() {
-        AudioSource audio = GetComponent<AudioSource>();
         agent = GetComponent<NavMeshAgent>();
 		// Without auto braking the agent keeps its speed into each point, so arrival is judged by
 		// the distance check in Update.

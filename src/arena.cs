@@ -20,11 +20,11 @@ public class arena : MonoBehaviour {
 		if (timer <= 0) {
 			// The int Range maximum is exclusive: spawn needs at least 5 entries and gate at least
 			// 4.
-			int rando = Random.Range (0, 5);
-			int randospawn = Random.Range (0, 4);
-			spawnloc = gate [randospawn].transform;
+			int spawnIndex = Random.Range (0, 5);
+			int gateIndex = Random.Range (0, 4);
+			spawnloc = gate [gateIndex].transform;
 			
-			Instantiate (spawn [rando], spawnloc.position, spawnloc.rotation);
+			Instantiate (spawn [spawnIndex], spawnloc.position, spawnloc.rotation);
 			// Adding 10 keeps any overshoot, so spawns stay on a 10-second grid.
 			timer = timer + 10;
 		}
