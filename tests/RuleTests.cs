@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on.</summary>
+/// <summary>The rules that the scripts' work rests on.</summary>
 public class RuleTests : Level
 {
     [Theory]

@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
 
-/// <summary>One test a job, through the scripts as a level joins them.</summary>
-public class JobTests : Level
+/// <summary>One test for each script's work, through the scripts as a level joins them.</summary>
+public class ScriptTests : Level
 {
     [Fact]
     public void PickupsScoreAndLeave_WinnersShowFromTen()
